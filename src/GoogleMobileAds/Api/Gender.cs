@@ -1,0 +1,12 @@
+/*
+ * Gender values, with Unknown as the first and default value.
+ */
+namespace GoogleMobileAds.Api
+{
+    public enum Gender
+    {
+        Unknown,
+        Male,
+        Female
+    }
+}

@@ -1,0 +1,5 @@
+// The project's own Play Games ids, as Unity projects keep them.
+public static class GPGSIds
+{
+	public const string leaderboard_highscore = "LEADERBOARD_ID_HIGHSCORE";
+}

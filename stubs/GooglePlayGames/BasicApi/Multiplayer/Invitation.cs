@@ -1,0 +1,7 @@
+// Stand-in for the Play Games service's multiplayer invitation, which the game never receives.
+namespace GooglePlayGames.BasicApi.Multiplayer
+{
+	public class Invitation
+	{
+	}
+}

@@ -71,6 +71,7 @@ public class SpawnPoints : MonoBehaviour
         _SpeedUpModifier = 0;
         _TimeToNextWaveModifier = GameStatics.TimeToNextWaveModifier;
         _NextWave = 2.5f;
+        _lastColourIndex = 0;
     }
 
     int WhichColour()
@@ -86,6 +87,7 @@ public class SpawnPoints : MonoBehaviour
         else if(which == _howManyColoursActive + 1)
             which = 1;
 
+        _lastColourIndex = which;
         return which;
     }
 

@@ -55,7 +55,6 @@ namespace UnityEngine
 			_time = _fixedTime = 0;
 			Time.time = Time.deltaTime = 0;
 			Quitting = false;
-			GUI.Release();
 		}
 
 		/// <summary>

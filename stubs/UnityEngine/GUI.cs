@@ -73,11 +73,6 @@ namespace UnityEngine
 			}
 		}
 
-		internal static void Release()
-		{
-			_held = false;
-		}
-
 		/// <summary>
 		/// Places the rect on the screen, records it during Repaint and tells whether the mouse is over it.
 		/// </summary>

@@ -54,11 +54,11 @@ namespace UnityEngine
 	}
 
 	/// <summary>
-	/// Only scaling matrices are made, so the diagonal is all that is kept.
+	/// Only scaling matrices are made, and the GUI is flat: the x and y scales are all that is kept.
 	/// </summary>
 	public struct Matrix4x4
 	{
-		public float m00, m11, m22;
+		public float m00, m11;
 
 		public static Matrix4x4 identity
 		{
@@ -67,12 +67,12 @@ namespace UnityEngine
 
 		public static Matrix4x4 Scale(Vector3 v)
 		{
-			return new Matrix4x4 { m00 = v.x, m11 = v.y, m22 = v.z };
+			return new Matrix4x4 { m00 = v.x, m11 = v.y };
 		}
 
 		public static Matrix4x4 operator *(Matrix4x4 a, Matrix4x4 b)
 		{
-			return new Matrix4x4 { m00 = a.m00 * b.m00, m11 = a.m11 * b.m11, m22 = a.m22 * b.m22 };
+			return new Matrix4x4 { m00 = a.m00 * b.m00, m11 = a.m11 * b.m11 };
 		}
 	}
 

@@ -136,13 +136,13 @@ public class GameGUI_Menu : GameGUI
 		if(_askToQuit)
 		{
 			GUIStatics.DrawGUILabel(new Rect(0*Game.scales, 0*Game.scales, 320*Game.scales, 120*Game.scales*3f/10.81f), "<size=60><color=#ffffff>"+"Press again to quit"+"</color></size>");
-			// The countdown lives in OnGUI, which can run several times per frame, so the prompt
-			// may end sooner than four seconds.
+			// The countdown lives in OnGUI, which can run several times per frame, so it counts
+			// only in the Repaint event, once a frame.
 			if(_askToQuitCooldown <= 0)
 			{
 				_askToQuit = false;
 			}
-			else
+			else if(Event.current.type == EventType.Repaint)
 			{
 				_askToQuitCooldown -= Time.deltaTime;
 			}

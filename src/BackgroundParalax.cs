@@ -7,8 +7,8 @@ public class BackgroundParalax : MonoBehaviour {
 
 		// Offset grows with total elapsed time, for example 100 seconds gives 1.0, one full
 		// texture repeat when the texture wraps.
-		float speed = Time.time * 0.01f;
-		renderer.material.mainTextureOffset = new Vector2( 0, speed );
+		float offset = Time.time * 0.01f;
+		renderer.material.mainTextureOffset = new Vector2( 0, offset );
 
 	}
 }

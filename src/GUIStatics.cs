@@ -69,8 +69,7 @@ public class GUIStatics : MonoBehaviour{
 		// hovered.
 		bool isPressed = GUI.Button( rect, new GUIContent( buttonContent, buttonContent ) );
 		
-		string tooltip = GUI.tooltip;
-		if (tooltip == buttonContent)
+		if (GUI.tooltip == buttonContent)
 			GUI.Box( new Rect( rect.x + 115, rect.y, 150, 40 ), label );
 		
 		return isPressed;
